@@ -1,0 +1,3 @@
+CREATE TABLE productos ("CodigoBarra" text NOT NULL);
+
+CREATE VIEW "V_LISTARPRODUCTOS_ECOMMERCE" AS SELECT "CodigoBarra" FROM productos;
