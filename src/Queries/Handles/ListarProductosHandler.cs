@@ -17,8 +17,7 @@ namespace Api_Drarovo.src.Application.Queries.Handles
         public async Task<List<V_LISTARPRODUCTOS_ECOMMERCE>> Handle(ListarProductosDetalle request, CancellationToken cancellationToken)
         {
             // Returns every row whose barcode equals product_id; no match gives an empty list.
-            var LProductosData = await _context.V_LISTARPRODUCTOS_ECOMMERCE.Where(x=>x.CodigoBarra.Equals(request._consulta.product_id)).ToListAsync();
-            return LProductosData;
+            return await _context.V_LISTARPRODUCTOS_ECOMMERCE.Where(x=>x.CodigoBarra.Equals(request._consulta.product_id)).ToListAsync();
         }
     }
 
@@ -36,8 +35,7 @@ namespace Api_Drarovo.src.Application.Queries.Handles
 
             // Loads the whole view with no filter; the request is not read, so body fields have no
             // effect here.
-            var LProductosData = await _context.V_LISTARPRODUCTOS_ECOMMERCE.ToListAsync(cancellationToken);
-            return LProductosData;
+            return await _context.V_LISTARPRODUCTOS_ECOMMERCE.ToListAsync(cancellationToken);
         }
     }
 }
